@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Belbenix.Mobile.WebService.Absences
+{
+    /// <summary>
+    ///     Provides the data for a request to invoke an action on an existing absence event.
+    /// </summary>
+    [DataContract]
+    public class AbsenceDetailsInvokeActionParameter
+    {
+        /// <summary>
+        /// The action is named by a code; prompt responses map prompt names to answers and may be
+        /// null.
+        /// </summary>
+        private readonly Guid _absenceGuid;
+        private readonly string _actionCode;
+        private readonly Guid _instanceGuid;
+        private readonly IDictionary<string, string> _promptResponses;
+        private readonly Guid _taskGuid;
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="AbsenceDetailsInvokeActionParameter" /> class.
+        /// </summary>
+        /// <param name="absenceGuid">The absence GUID.</param>
+        /// <param name="instanceGuid">The instance GUID.</param>
+        /// <param name="taskGuid">The task GUID.</param>
+        /// <param name="actionCode">The action code.</param>
+        /// <param name="promptResponses">The prompt responses.</param>
+        public AbsenceDetailsInvokeActionParameter(Guid absenceGuid, Guid instanceGuid, Guid taskGuid, string actionCode, IDictionary<string, string> promptResponses)
+        {
+            _absenceGuid = absenceGuid;
+            _instanceGuid = instanceGuid;
+            _taskGuid = taskGuid;
+            _actionCode = actionCode;
+            _promptResponses = promptResponses;
+        }
+
+        /// <summary>
+        ///     Gets the absence GUID.
+        /// </summary>
+        /// <value>The absence GUID.</value>
+        [DataMember]
+        public Guid AbsenceGuid
+        {
+            get { return _absenceGuid; }
+        }
+
+        /// <summary>
+        ///     Gets the action code.
+        /// </summary>
+        /// <value>The action code.</value>
+        [DataMember]
+        public string ActionCode
+        {
+            get { return _actionCode; }
+        }
+
+        /// <summary>
+        ///     Gets the instance GUID.
+        /// </summary>
+        /// <value>The instance GUID.</value>
+        [DataMember]
+        public Guid InstanceGuid
+        {
+            get { return _instanceGuid; }
+        }
+
+        /// <summary>
+        ///     Gets the prompt responses.
+        /// </summary>
+        /// <value>The prompt responses.</value>
+        [DataMember]
+        public IDictionary<string, string> PromptResponses
+        {
+            get { return _promptResponses; }
+        }
+
+        /// <summary>
+        ///     Gets the task GUID.
+        /// </summary>
+        /// <value>The task GUID.</value>
+        [DataMember]
+        public Guid TaskGuid
+        {
+            get { return _taskGuid; }
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Belbenix.Mobile.WebService.Toil
+{
+    /// <summary>
+    ///     Provides the data for a request to invoke an action on an existing toil event.
+    /// </summary>
+    [DataContract]
+    public class ToilDetailsInvokeActionParameter
+    {
+        /// <summary>
+        /// Unlike InvokeActionParameter, the action is named by a code string rather than a GUID.
+        /// </summary>
+        private readonly string _actionCode;
+        private readonly Guid _instanceGuid;
+        private readonly IDictionary<string, string> _promptResponses;
+        private readonly Guid _taskGuid;
+        private readonly Guid _toilGuid;
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="ToilDetailsInvokeActionParameter" /> class.
+        /// </summary>
+        /// <param name="toilGuid">The toil GUID.</param>
+        /// <param name="instanceGuid">The instance GUID.</param>
+        /// <param name="taskGuid">The task GUID.</param>
+        /// <param name="actionCode">The action code.</param>
+        /// <param name="promptResponses">The prompt responses.</param>
+        public ToilDetailsInvokeActionParameter(Guid toilGuid, Guid instanceGuid, Guid taskGuid, string actionCode, IDictionary<string, string> promptResponses)
+        {
+            _toilGuid = toilGuid;
+            _instanceGuid = instanceGuid;
+            _taskGuid = taskGuid;
+            _actionCode = actionCode;
+            // The prompt response dictionary is kept by reference and may be null.
+            _promptResponses = promptResponses;
+        }
+
+        /// <summary>
+        ///     Gets the action code.
+        /// </summary>
+        /// <value>The action code.</value>
+        [DataMember]
+        public string ActionCode
+        {
+            get { return _actionCode; }
+        }
+
+        /// <summary>
+        ///     Gets the instance GUID.
+        /// </summary>
+        /// <value>The instance GUID.</value>
+        [DataMember]
+        public Guid InstanceGuid
+        {
+            get { return _instanceGuid; }
+        }
+
+        /// <summary>
+        ///     Gets the prompt responses.
+        /// </summary>
+        /// <value>The prompt responses.</value>
+        [DataMember]
+        public IDictionary<string, string> PromptResponses
+        {
+            get { return _promptResponses; }
+        }
+
+        /// <summary>
+        ///     Gets the task GUID.
+        /// </summary>
+        /// <value>The task GUID.</value>
+        [DataMember]
+        public Guid TaskGuid
+        {
+            get { return _taskGuid; }
+        }
+
+        /// <summary>
+        ///     Gets the toil GUID.
+        /// </summary>
+        [DataMember]
+        public Guid ToilGuid
+        {
+            get { return _toilGuid; }
+        }
+    }
+}
