@@ -9,6 +9,13 @@ namespace Belbenix.Mobile
 		{
 			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 		}
+
+		public partial class Style {
+			static Style() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			private Style() {}
+		}
 	}
 }
 #pragma warning restore 1591

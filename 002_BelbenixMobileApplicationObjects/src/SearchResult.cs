@@ -2,7 +2,6 @@ using Belbenix.Mobile.ApplicationObjects.Absences.Serialization;
 using Belbenix.Mobile.DomainObjects;
 using Belbenix.Mobile.DomainObjects.Absences;
 using Belbenix.Mobile.DomainObjects.People;
-using Belbenix.Mobile.DomainObjects.Reporting;
 using Belbenix.Mobile.DomainObjects.Toil;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -1,6 +1,3 @@
-using Belbenix.Mobile.WebService.Client.Authentication;
-using Belbenix.Mobile.WebService.Client.Contracts.Authentication;
-
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

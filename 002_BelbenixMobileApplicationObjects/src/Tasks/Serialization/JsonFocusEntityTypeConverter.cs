@@ -1,6 +1,5 @@
 using Belbenix.Mobile.ApplicationObjects.Absences.Serialization;
 using Belbenix.Mobile.Serialization;
-using Belbenix.Mobile.Serialization.CodeTable;
 using Newtonsoft.Json;
 using System;
 

@@ -1,3 +1,4 @@
+using Belbenix.Mobile.DomainObjects;
 using Belbenix.Mobile.DomainObjects.Timesheets;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using Belbenix.Mobile.DomainObjects.Tenant;
-using Belbenix.Mobile.WebService.Client.Tenant;
 using Belbenix.Mobile.WebService.Tenant;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -1,8 +1,6 @@
 using System.Net.Http;
 using System.Threading.Tasks;
-using Belbenix.Mobile.ApplicationObjects.Activities;
 using Belbenix.Mobile.ApplicationObjects.Timesheets;
-using Belbenix.Mobile.Common.Compatibility;
 using Belbenix.Mobile.Webservice.Client.Timesheets;
 using Belbenix.Mobile.WebService;
 

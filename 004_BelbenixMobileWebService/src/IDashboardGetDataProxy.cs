@@ -1,0 +1,11 @@
+using Belbenix.Mobile.ApplicationObjects;
+
+namespace Belbenix.Mobile.WebService
+{
+    /// <summary>
+    /// Proxy that gets the signed-in person's dashboard.
+    /// </summary>
+    public interface IDashboardGetDataProxy : IProxy<object, DashboardData>
+    {
+    }
+}
