@@ -10,9 +10,10 @@ using Newtonsoft.Json.Linq;
 namespace Belbenix.Mobile.WebService
 {
     /// <summary>
-    /// Reads JSON bodies and errors from the web service's responses.
+    /// Reads JSON bodies and errors from the web service's responses; the app also reads the
+    /// error that the sign-in redirect brings back through TryParseOAuth2Error.
     /// </summary>
-    internal static class WebServiceUtilities
+    public static class WebServiceUtilities
     {
         /// <summary>
         /// The standard OAuth2 error codes, such as "invalid_grant" for InvalidGrant.

@@ -1,0 +1,170 @@
+using Belbenix.Mobile.ApplicationObjects;
+using Belbenix.Mobile.ApplicationObjects.Absences;
+using Belbenix.Mobile.Composition;
+using Belbenix.Mobile.Diagnostics;
+using Belbenix.Mobile.DomainObjects.Tenant;
+using Belbenix.Mobile.Example;
+using Belbenix.Mobile.WebService;
+using Belbenix.Mobile.WebService.Absences;
+using Belbenix.Mobile.WebService.Absences.Contracts;
+using Belbenix.Mobile.WebService.Authentication;
+using Belbenix.Mobile.WebService.Client;
+using Belbenix.Mobile.WebService.Client.Runtime;
+using Belbenix.Mobile.WebService.Client.Runtime.Tenant;
+using Xunit;
+
+namespace Belbenix.Mobile.Tests
+{
+    /// <summary>
+    /// Jobs 1 to 5: sign-in, the proxy service, the authenticated call, dashboard and tenant.
+    /// </summary>
+    public class SignInAndProxyServiceTests : ServiceTest
+    {
+        private sealed class RecordingLog : ILogService
+        {
+            public readonly List<string> Lines = new List<string>();
+
+            public void LogToDebug(string tag, string message) { lock (Lines) Lines.Add("debug " + message); }
+            public void LogToInfo(string tag, string message) { lock (Lines) Lines.Add("info " + message); }
+            public void LogToError(string tag, string message) { lock (Lines) Lines.Add("error " + message); }
+        }
+
+        [Fact]
+        public async Task SignInGivesTokensForTheUserAndRefreshReplacesThem()
+        {
+            var client = AuthenticationClient();
+            Assert.Equal("/OAuth/Authorize/acme/", client.GetAuthorizationUri(Program.RedirectEndpoint, "all", "s t", "acme").AbsolutePath);
+
+            var tokens = await Program.SignInAsync(client, "anna", "anna-pass");
+            Assert.Equal("bearer", tokens.TokenType);
+            Assert.Equal(3600, tokens.ExpiresIn);
+            var info = await client.GetTokenInfoAsync(tokens.AccessToken, CancellationToken.None);
+            Assert.Equal("anna", info.Username);
+            Assert.Equal(Anna, info.PersonGuid);
+
+            var refreshed = await client.RefreshAccessTokenAsync(tokens.RefreshToken, null, CancellationToken.None);
+            Assert.NotEqual(tokens.AccessToken, refreshed.AccessToken);
+            Assert.Equal("anna", (await client.GetTokenInfoAsync(refreshed.AccessToken, CancellationToken.None)).Username);
+            var replaced = await Assert.ThrowsAsync<OAuth2Exception>(() => client.GetTokenInfoAsync(tokens.AccessToken, CancellationToken.None));
+            Assert.Equal(OAuth2Error.InvalidToken, replaced.OAuth2Error);
+        }
+
+        [Fact]
+        public async Task SignInFailuresAreOAuth2Errors()
+        {
+            var client = AuthenticationClient();
+            var wrongPassword = await Assert.ThrowsAsync<OAuth2Exception>(() => Program.SignInAsync(client, "anna", "guess"));
+            Assert.Equal(OAuth2Error.AccessDenied, wrongPassword.OAuth2Error);
+
+            var code = await Program.AuthorizeAsync(client, "anna", "anna-pass");
+            var wrongSecret = await Assert.ThrowsAsync<OAuth2Exception>(() => AuthenticationClient("guess").RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
+            Assert.Equal(OAuth2Error.InvalidClient, wrongSecret.OAuth2Error);
+            Assert.Equal("invalid_client", wrongSecret.Error.ErrorCode);
+
+            await client.RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None);
+            var reused = await Assert.ThrowsAsync<OAuth2Exception>(() => client.RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
+            Assert.Equal(OAuth2Error.InvalidGrant, reused.OAuth2Error);
+        }
+
+        [Fact]
+        public async Task DashboardShowsThePersonTheirTasksAndButtons()
+        {
+            var dashboard = await new RuntimeDashboardGetDataProxy(await SignInAsync("mark")).InvokeAsync(null, CancellationToken.None);
+            Assert.Equal(Mark, dashboard.Person.PersonGuid);
+            Assert.Equal("Finance manager", dashboard.Person.PositionTitle);
+            Assert.Empty(dashboard.Tasks);
+            Assert.Equal(0, dashboard.TotalTasksCount);
+            Assert.Empty(dashboard.PeopleAway);
+            Assert.True(dashboard.VisibleButtons.showAbsenceButton);
+            Assert.False(dashboard.VisibleButtons.showToilButton);
+        }
+
+        [Fact]
+        public async Task TenantInfoListsTheActiveModules()
+        {
+            var tenant = await new RuntimeGetTenantInfoProxy(await SignInAsync("anna")).InvokeAsync(null, CancellationToken.None);
+            Assert.Equal(new[] { 1, 3, 7 }, tenant.ActiveModuleIdsField);
+        }
+
+        [Fact]
+        public async Task ProxyServiceRunsTheRegisteredProxyAndLogs()
+        {
+            var context = await SignInAsync("anna");
+            var container = new Container();
+            container.Register<IDashboardGetDataProxy>(new RuntimeDashboardGetDataProxy(context));
+            var log = new RecordingLog();
+            var service = new RuntimeProxyService(container, log);
+
+            var dashboard = await Program.InvokeAsync<IDashboardGetDataProxy, object, DashboardData>(service, null);
+            Assert.Equal(Anna, dashboard.Person.PersonGuid);
+            Assert.Contains(log.Lines, l => l.StartsWith("debug IDashboardGetDataProxy invocation succeeded"));
+
+            var unregistered = await Assert.ThrowsAsync<InvalidOperationException>(() => Program.InvokeAsync<IAbsenceDetailsGetDataProxy, AbsenceDetailsGetDataParameter, AbsenceDetailsData>(service, null));
+            Assert.Contains("IAbsenceDetailsGetDataProxy", unregistered.Message);
+        }
+
+        [Fact]
+        public async Task FailedCallReachesTheCallbackAsAWebServiceException()
+        {
+            var container = new Container();
+            container.Register<IAbsenceDetailsGetDataProxy>(new RuntimeAbsenceDetailsGetDataProxy(await SignInAsync("anna")));
+            var log = new RecordingLog();
+            var service = new RuntimeProxyService(container, log);
+
+            var failure = await Assert.ThrowsAsync<WebServiceException>(() =>
+                Program.InvokeAsync<IAbsenceDetailsGetDataProxy, AbsenceDetailsGetDataParameter, AbsenceDetailsData>(service, new AbsenceDetailsGetDataParameter(Guid.NewGuid())));
+            Assert.Equal("not_found", failure.Error.ErrorCode);
+            Assert.StartsWith("Web service error 'not_found': No absence", failure.Message);
+            Assert.Contains(log.Lines, l => l.StartsWith("error IAbsenceDetailsGetDataProxy invocation failed"));
+        }
+
+        [Fact]
+        public async Task ReplacedSubscriptionGetsNothingAndDisposedOneThrows()
+        {
+            var container = new Container();
+            container.Register<IDashboardGetDataProxy>(new RuntimeDashboardGetDataProxy(await SignInAsync("anna")));
+            IProxyService service = new RuntimeProxyService(container, new RecordingLog());
+            var subscriber = Guid.NewGuid();
+            var replacedCalls = 0;
+            var replacement = new TaskCompletionSource<IProxyServiceResponse<object, DashboardData>>();
+
+            var replaced = service.Subscribe<IDashboardGetDataProxy, object, DashboardData>(subscriber, r => replacedCalls++);
+            replaced.InvokeProxy(null, "first");
+            var current = service.Subscribe<IDashboardGetDataProxy, object, DashboardData>(subscriber, replacement.SetResult);
+            var response = await replacement.Task;
+            Assert.Equal("first", response.UserState);
+            Assert.Equal(Anna, response.Result.Person.PersonGuid);
+            Assert.Equal(0, replacedCalls);
+            Assert.Throws<ObjectDisposedException>(() => replaced.InvokeProxy(null, null));
+
+            current.Dispose();
+            Assert.Throws<ObjectDisposedException>(() => current.InvokeProxy(null, null));
+            GC.KeepAlive(current);
+        }
+
+        [Fact]
+        public async Task StaleTokenIsRefreshedAndTheCallRetried()
+        {
+            var client = AuthenticationClient();
+            var tokens = await Program.SignInAsync(client, "anna", "anna-pass");
+            var context = WithTokens(client, new AccessTokenResponse("stale", "bearer", 3600, tokens.RefreshToken));
+
+            var dashboard = await new RuntimeDashboardGetDataProxy(context).InvokeAsync(null, CancellationToken.None);
+            Assert.Equal(Anna, dashboard.Person.PersonGuid);
+            Assert.NotEqual("stale", await context.TokenProvider.GetTokenAsync());
+        }
+
+        [Fact]
+        public async Task WithoutAValidTokenAuthenticationIsRequired()
+        {
+            var client = AuthenticationClient();
+            var refused = WithTokens(client, new AccessTokenResponse("stale", "bearer", 3600, "unknown"));
+            await Assert.ThrowsAsync<AuthenticationRequiredException>(() => new RuntimeGetTenantInfoProxy(refused).InvokeAsync(null, CancellationToken.None));
+            Assert.Null(await refused.TokenProvider.GetTokenAsync());
+
+            var none = WithTokens(client, new AccessTokenResponse(null, null, null, null));
+            var failure = await Assert.ThrowsAsync<AuthenticationRequiredException>(() => new RuntimeGetTenantInfoProxy(none).InvokeAsync(null, CancellationToken.None));
+            Assert.StartsWith("No access token available", failure.Message);
+        }
+    }
+}
