@@ -75,7 +75,7 @@ namespace Belbenix.Mobile.Tests
             Assert.Equal(FocusEntityType.Person, task.FocusEntityType);
             Assert.Equal(ViewType.AbsenceDetails, task.ViewType);
             Assert.Contains("\"FocusEntityType\":\"PERSON\",", JsonConvert.SerializeObject(task));
-            foreach (var (code, value) in new[] { ("TOIL_DETAILS", ViewType.ToilDetails), ("TIMESHEET", ViewType.Timesheet), ("OTHER", ViewType.Other) })
+            foreach (var (code, value) in new[] { ("TOIL_DETAILS", ViewType.ToilDetails), ("MYABSENCE_DETAILS", ViewType.MyAbsences), ("TIMESHEET", ViewType.Timesheet), ("OTHER", ViewType.Other) })
             {
                 task.ViewType = value;
                 Assert.Contains($"\"ViewType\":\"{code}\"", JsonConvert.SerializeObject(task));

@@ -16,10 +16,8 @@ namespace Belbenix.Mobile.ApplicationObjects.Tasks.Serialization
                     return ViewType.AbsenceDetails;
                 case "TOIL_DETAILS":
                     return ViewType.ToilDetails;
-                // MYABSENCE_DETAILS reads as Other, not MyAbsences, so MyAbsences written out
-                // comes back as Other.
                 case "MYABSENCE_DETAILS":
-                    return ViewType.Other;
+                    return ViewType.MyAbsences;
                 case "TIMESHEET":
                     return ViewType.Timesheet;
                 default:
