@@ -92,7 +92,7 @@ namespace Belbenix.Mobile.Example
 
         /// <summary>
         /// The browser's part of the sign-in: the login on the authorization URI, then the
-        /// redirect's code or error taken and its state checked.
+        /// redirect's code taken and its state checked; a refused login is an OAuth2 error.
         /// </summary>
         public static async Task<string> AuthorizeAsync(RuntimeAuthenticationClient client, string userName, string password)
         {
@@ -104,19 +104,17 @@ namespace Belbenix.Mobile.Example
                 using (var response = await browser.GetAsync(authorizationUri))
                 {
                     if (response.StatusCode != HttpStatusCode.Redirect)
-                        throw new AuthenticationException(string.Format("The sign-in page answered {0}", response.StatusCode));
+                    {
+                        var error = await WebServiceUtilities.GetErrorAsync(response);
+                        if (WebServiceUtilities.TryParseOAuth2Error(error.ErrorCode, out var oAuth2Error))
+                            throw new OAuth2Exception(error, oAuth2Error);
+                        throw new AuthenticationException(error);
+                    }
                     var query = response.Headers.Location.Query.TrimStart('?').Split('&')
                         .Select(pair => pair.Split('=', 2))
                         .ToDictionary(pair => pair[0], pair => Uri.UnescapeDataString(pair.Length > 1 ? pair[1] : ""));
                     if (!query.TryGetValue("state", out var returnedState) || returnedState != state)
                         throw new CsrfException("The sign-in redirect did not bring back the state that was sent");
-                    if (query.TryGetValue("error", out var errorCode))
-                    {
-                        var error = new WebServiceError(errorCode, query.GetValueOrDefault("error_description"));
-                        if (WebServiceUtilities.TryParseOAuth2Error(errorCode, out var oAuth2Error))
-                            throw new OAuth2Exception(error, oAuth2Error);
-                        throw new AuthenticationException(error);
-                    }
                     return query["code"];
                 }
             }

@@ -10,8 +10,8 @@ using Newtonsoft.Json.Linq;
 namespace Belbenix.Mobile.WebService
 {
     /// <summary>
-    /// Reads JSON bodies and errors from the web service's responses; the app also reads the
-    /// error that the sign-in redirect brings back through TryParseOAuth2Error.
+    /// Reads JSON bodies and errors from the web service's responses; the app also reads a
+    /// refused sign-in with them.
     /// </summary>
     public static class WebServiceUtilities
     {

@@ -240,8 +240,7 @@ namespace Belbenix.WebService.StandIn
             Absence absence;
             if (!_absences.TryGetValue(absenceGuid, out absence))
                 throw new Fault(404, "not_found", string.Format("No absence {0}", absenceGuid));
-            if (absence.PersonGuid != call.Person.Guid && PersonOf(absence.PersonGuid).ManagerGuid != call.Person.Guid)
-                throw new Fault(403, "forbidden", string.Format("Absence {0} is not yours to see", absenceGuid));
+            CheckVisible(call, absence.PersonGuid, "Absence " + absenceGuid);
             return absence;
         }
 
@@ -323,8 +322,7 @@ namespace Belbenix.WebService.StandIn
         private object PlanAbsences(Call call, Guid absencePlanGuid)
         {
             var plan = PlanOf(absencePlanGuid);
-            if (plan.PersonGuid != call.Person.Guid && PersonOf(plan.PersonGuid).ManagerGuid != call.Person.Guid)
-                throw new Fault(403, "forbidden", string.Format("Absence plan {0} is not yours to see", absencePlanGuid));
+            CheckVisible(call, plan.PersonGuid, "Absence plan " + absencePlanGuid);
             return _absences.Values.Where(a => a.AbsencePlanGuid == absencePlanGuid).OrderBy(a => a.StartDate).ToList();
         }
 
@@ -335,8 +333,7 @@ namespace Belbenix.WebService.StandIn
         private object Summary(Call call, Guid personGuid)
         {
             var person = PersonOf(personGuid);
-            if (person != call.Person && person.ManagerGuid != call.Person.Guid)
-                throw new Fault(403, "forbidden", string.Format("Person {0} is not yours to see", personGuid));
+            CheckVisible(call, personGuid, "Person " + personGuid);
             var absences = _absences.Values.Where(a => a.PersonGuid == personGuid).OrderBy(a => a.StartDate).ToList();
             IEnumerable<Absence> Approved(AbsencePlan plan) => absences.Where(a => a.AbsencePlanGuid == plan.AbsencePlanGuid && a.Status == AbsenceStatus.Approved);
 

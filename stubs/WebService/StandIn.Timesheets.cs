@@ -56,8 +56,7 @@ namespace Belbenix.WebService.StandIn
             PersonTimesheet timesheet;
             if (!_timesheets.TryGetValue(timesheetGuid, out timesheet))
                 throw new Fault(404, "not_found", string.Format("No timesheet {0}", timesheetGuid));
-            if (timesheet.PersonGuid != call.Person.Guid && PersonOf(timesheet.PersonGuid).ManagerGuid != call.Person.Guid)
-                throw new Fault(403, "forbidden", string.Format("Timesheet {0} is not yours to see", timesheetGuid));
+            CheckVisible(call, timesheet.PersonGuid, "Timesheet " + timesheetGuid);
             return timesheet;
         }
 

@@ -252,14 +252,22 @@ namespace Belbenix.WebService.StandIn
             return person;
         }
 
+        /// <summary>
+        /// The caller sees their own data and that of the people they manage.
+        /// </summary>
+        private void CheckVisible(Call call, Guid personGuid, string what)
+        {
+            if (personGuid != call.Person.Guid && PersonOf(personGuid).ManagerGuid != call.Person.Guid)
+                throw new Fault(403, "forbidden", string.Format("{0} is not yours to see", what));
+        }
+
         #endregion
 
         #region Sign-in
 
         /// <summary>
         /// The stand-in's login page: the user's name and password come as HTTP Basic credentials,
-        /// and the answer redirects to the client with a code, or the access_denied error for a
-        /// wrong password, and the same state.
+        /// and the answer redirects to the client with a code and the same state.
         /// </summary>
         private object Authorize(Call call, string tenantSlug)
         {
@@ -282,20 +290,17 @@ namespace Belbenix.WebService.StandIn
             }
             var pair = Encoding.UTF8.GetString(Convert.FromBase64String(credentials.Substring(6).Trim())).Split(':', 2);
             var person = _seed.People.FirstOrDefault(p => pair.Length == 2 && p.UserName == pair[0] && p.Password == pair[1]);
-            string answer;
             if (person == null)
-                answer = "error=access_denied&error_description=" + Uri.EscapeDataString("Wrong user name or password");
-            else
-            {
-                var code = NewSecret();
-                _codes[code] = (person, redirectUri);
-                answer = "code=" + Uri.EscapeDataString(code);
-            }
+                throw new Fault(401, "access_denied", "Wrong user name or password");
+
+            var code = NewSecret();
+            _codes[code] = (person, redirectUri);
+            var location = redirectUri + (redirectUri.Contains('?') ? "&" : "?") + "code=" + Uri.EscapeDataString(code);
             var state = call.Query("state");
             if (state != null)
-                answer += "&state=" + Uri.EscapeDataString(state);
+                location += "&state=" + Uri.EscapeDataString(state);
             var reply = new Reply { Status = 302 };
-            reply.Headers["Location"] = redirectUri + (redirectUri.Contains('?') ? "&" : "?") + answer;
+            reply.Headers["Location"] = location;
             return reply;
         }
 
