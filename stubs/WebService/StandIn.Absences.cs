@@ -192,11 +192,17 @@ namespace Belbenix.WebService.StandIn
             return RequestData(call, task, null);
         }
 
-        private object InvokeRequestAction(Call call, WorkflowTask task, string actionCode)
+        /// <summary>
+        /// SUBMIT hands the request to the caller's manager and CANCEL drops it; APPROVE and
+        /// DECLINE decide it.
+        /// </summary>
+        private GenericResult InvokeRequestAction(Call call, WorkflowTask task, string actionCode)
         {
             if (!task.Actions.Contains(actionCode))
                 return new GenericResult(false, Messages(string.Format("This task does not offer the action '{0}'", actionCode)));
             var absence = _absences[task.SubjectGuid];
+            if (actionCode == AbsenceWorkflowActions.Approve || actionCode == AbsenceWorkflowActions.Decline)
+                return Decide(call, task, absence, actionCode == AbsenceWorkflowActions.Approve);
             if (actionCode == AbsenceWorkflowActions.Cancel)
             {
                 _tasks.Remove(task.Info.TaskGuid);
@@ -245,7 +251,7 @@ namespace Belbenix.WebService.StandIn
         }
 
         /// <summary>
-        /// The caller's open task for the absence that the x-cez-wf header names, or null.
+        /// The caller's open task for the absence or timesheet that the x-cez-wf header names, or null.
         /// </summary>
         private WorkflowTask HeaderTask(Call call, Guid subjectGuid)
         {
@@ -276,8 +282,8 @@ namespace Belbenix.WebService.StandIn
         }
 
         /// <summary>
-        /// APPROVE and DECLINE decide a request (approved or declined) or a deletion request
-        /// (deleted, or approved again), and close the task.
+        /// The action of the caller's task that the x-cez-wf header names; SUBMIT and CANCEL
+        /// act as on the request.
         /// </summary>
         private object InvokeDetailsAction(Call call, Absence absence, string actionCode)
         {
@@ -290,7 +296,18 @@ namespace Belbenix.WebService.StandIn
             if (refusal != null)
                 return new AbsenceDetailsInvokeActionResult { ActionResult = new GenericResult(false, Messages(refusal)), Data = Details(call, absence) };
 
-            var approve = actionCode == AbsenceWorkflowActions.Approve;
+            var result = actionCode == AbsenceWorkflowActions.Submit || actionCode == AbsenceWorkflowActions.Cancel
+                ? InvokeRequestAction(call, task, actionCode)
+                : Decide(call, task, absence, actionCode == AbsenceWorkflowActions.Approve);
+            return new AbsenceDetailsInvokeActionResult { ActionResult = result, Data = Details(call, absence) };
+        }
+
+        /// <summary>
+        /// Decides a request (approved or declined) or a deletion request (deleted, or approved
+        /// again), and closes the task.
+        /// </summary>
+        private GenericResult Decide(Call call, WorkflowTask task, Absence absence, bool approve)
+        {
             if (task.Type == 'D')
                 absence.Status = approve ? AbsenceStatus.Deleted : AbsenceStatus.Approved;
             else
@@ -299,7 +316,7 @@ namespace Belbenix.WebService.StandIn
             _tasks.Remove(task.Info.TaskGuid);
             if (absence.Status == AbsenceStatus.Deleted)
                 _absences.Remove(absence.AbsenceGuid);
-            return new AbsenceDetailsInvokeActionResult { ActionResult = new GenericResult(true, null), Data = Details(call, absence) };
+            return new GenericResult(true, null);
         }
 
         private object RequestDeletion(Call call, Absence absence)

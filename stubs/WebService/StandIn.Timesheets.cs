@@ -35,7 +35,7 @@ namespace Belbenix.WebService.StandIn
                 return plan;
             }).ToList());
             On("POST", "AddTimesheet", (c, a) => AddTimesheet(c, c.Read<AddTimesheetParameter>()));
-            On("GET", "GetTimesheet/*", (c, a) => WithTotals(c, TimesheetOf(c, ParseGuid(a[0]))));
+            On("GET", "GetTimesheet/*", (c, a) => WithTotals(TimesheetOf(c, ParseGuid(a[0])), HeaderTask(c, ParseGuid(a[0]))));
             On("POST", "SaveTimesheet/*/*", (c, a) => SaveTimesheet(c, TimesheetTask(c, a[0], a[1]), c.Read<PersonTimesheet>()));
             On("GET", "GetTimesheetTotals/*", (c, a) => Totals(TimesheetOf(c, ParseGuid(a[0]))));
             On("GET", "GetWorkflowTimesheetTotals/*/*", (c, a) => Totals(_timesheets[TimesheetTask(c, a[0], a[1]).SubjectGuid]));
@@ -102,13 +102,10 @@ namespace Belbenix.WebService.StandIn
         }
 
         /// <summary>
-        /// The timesheet with its totals; with the x-cez-wf header of the caller's open task, its
-        /// actions too.
+        /// The timesheet with its totals; with the caller's open task for it, its actions too.
         /// </summary>
-        private PersonTimesheet WithTotals(Call call, PersonTimesheet timesheet)
+        private PersonTimesheet WithTotals(PersonTimesheet timesheet, WorkflowTask task)
         {
-            var guids = (call.Header("x-cez-wf") ?? "").Split('/');
-            var task = guids.Length == 2 ? TaskOf(call, ParseGuid(guids[0]), ParseGuid(guids[1])) : null;
             var totals = Totals(timesheet);
             timesheet.TimesheetDayTotals = totals.TimesheetDayTotals;
             timesheet.TotalHoursWeek = totals.TotalHoursWeek;
@@ -136,7 +133,7 @@ namespace Belbenix.WebService.StandIn
                 detail.TranslatedEntryTypeDescription = EntryTypeName(detail.TSEntryTypeCodeGuid);
             }
             timesheet.TimesheetDetails = details;
-            return new SavePersonTimesheetPayload { PersonTimesheet = WithTotals(call, timesheet), Success = true };
+            return new SavePersonTimesheetPayload { PersonTimesheet = WithTotals(timesheet, task), Success = true };
         }
 
         private string EntryTypeName(Guid? entryTypeGuid)

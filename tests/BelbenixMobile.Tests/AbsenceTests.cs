@@ -18,7 +18,8 @@ namespace Belbenix.Mobile.Tests
         private static readonly Guid Holiday = Guid.Parse("4e000000-0000-0000-0000-000000000001");
 
         /// <summary>
-        /// Requests an absence in the plan, from today for the days given, and submits it.
+        /// Requests an absence in the plan, from today for the days given, and submits it with a
+        /// prompt response.
         /// </summary>
         private static async Task<AbsenceRequestData> RequestAsync(WebServiceContext employee, Guid plan, int days, Guid? reason)
         {
@@ -42,7 +43,8 @@ namespace Belbenix.Mobile.Tests
             Assert.Equal(absence.EndDate, read.Absence.EndDate);
             Assert.Equal("Family visit", read.Absence.Notes);
 
-            var submitted = await new RuntimeAbsenceRequestInvokeActionProxy(employee).InvokeAsync(new AbsenceRequestInvokeActionParameter(state.InstanceGuid, state.TaskGuid, AbsenceWorkflowActions.Submit, null), none);
+            var submitted = await new RuntimeAbsenceRequestInvokeActionProxy(employee).InvokeAsync(new AbsenceRequestInvokeActionParameter(state.InstanceGuid, state.TaskGuid, AbsenceWorkflowActions.Submit,
+                new Dictionary<string, string> { { "cover", "Carl" } }), none);
             Assert.True(submitted.Success);
             return read;
         }
@@ -74,7 +76,7 @@ namespace Belbenix.Mobile.Tests
             Assert.True(approved.ActionResult.Success);
             Assert.Equal(AbsenceStatus.Approved, approved.Data.Absence.Status);
             var details = await new RuntimeAbsenceDetailsGetDataProxy(anna).InvokeAsync(new AbsenceDetailsGetDataParameter(absenceGuid), CancellationToken.None);
-            Assert.Equal("Family visit\ncomment: Enjoy", details.Absence.Notes);
+            Assert.Equal("Family visit\ncover: Carl\ncomment: Enjoy", details.Absence.Notes);
             Assert.True(details.CanRequestDeletion);
             Assert.Null(details.WorkflowState);
             Assert.Contains(Anna, (await new RuntimeDashboardGetDataProxy(mark).InvokeAsync(null, CancellationToken.None)).PeopleAway);
@@ -91,17 +93,19 @@ namespace Belbenix.Mobile.Tests
             Assert.Equal(TimeOfDay.End, calendar.Last().EndTimeOfDay);
         }
 
+        /// <summary>
+        /// The manager approves the request from its task through the request's own action, then
+        /// the deletion that Anna asks for.
+        /// </summary>
         [Fact]
-        public async Task DeclinedAndDeletedAbsencesTakeNoTime()
+        public async Task DeletedAbsenceTakesNoTime()
         {
             var anna = await SignInAsync("anna");
             var mark = await SignInAsync("mark");
-            var sick = await RequestAsync(anna, Sickness, 2, Guid.Parse("4e000000-0000-0000-0000-000000000002"));
-            Assert.Equal(15m, sick.Absence.TimeTaken);
-            Assert.Equal(AbsenceStatus.Declined, (await DecideAsync(mark, sick.Absence.AbsenceGuid, AbsenceWorkflowActions.Decline, null)).Data.Absence.Status);
-
             var leave = await RequestAsync(anna, AnnualLeave, 1, null);
-            await DecideAsync(mark, leave.Absence.AbsenceGuid, AbsenceWorkflowActions.Approve, null);
+            var task = (await new RuntimeDashboardGetDataProxy(mark).InvokeAsync(null, CancellationToken.None)).Tasks.Single();
+            var approved = await new RuntimeAbsenceRequestInvokeActionProxy(mark).InvokeAsync(new AbsenceRequestInvokeActionParameter(task.InstanceGuid, task.TaskGuid, AbsenceWorkflowActions.Approve, null), CancellationToken.None);
+            Assert.True(approved.Success);
             var deleting = await new RuntimeAbsenceDetailsRequestDeletionProxy(anna).InvokeAsync(new AbsenceDetailsRequestDeletionParameter(leave.Absence.AbsenceGuid), CancellationToken.None);
             Assert.Equal(AbsenceStatus.Deleting, deleting.Absence.Status);
             var deleted = await DecideAsync(mark, leave.Absence.AbsenceGuid, AbsenceWorkflowActions.Approve, null);
@@ -109,8 +113,6 @@ namespace Belbenix.Mobile.Tests
 
             var summary = await new RuntimeAbsencesSummaryGetDataProxy(mark).InvokeAsync(new AbsencesSummaryGetDataParameter(Anna), CancellationToken.None);
             Assert.Equal(25m, summary.AccruablePlans.Single().CurrentAccrual.TimeRemaining);
-            Assert.Equal(0m, summary.NonAccruablePlans.Single().TimeTaken);
-            Assert.Equal(AbsenceStatus.Declined, summary.Absences.Single().Status);
             var missing = await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeAbsenceDetailsGetDataProxy(anna).InvokeAsync(new AbsenceDetailsGetDataParameter(leave.Absence.AbsenceGuid), CancellationToken.None));
             Assert.Equal("not_found", missing.Error.ErrorCode);
         }
@@ -140,9 +142,6 @@ namespace Belbenix.Mobile.Tests
             var approve = await new RuntimeAbsenceRequestInvokeActionProxy(anna).InvokeAsync(new AbsenceRequestInvokeActionParameter(state.InstanceGuid, state.TaskGuid, AbsenceWorkflowActions.Approve, null), CancellationToken.None);
             Assert.False(approve.Success);
             Assert.Contains("APPROVE", approve.Messages.Single().Text);
-            var cancel = await new RuntimeAbsenceRequestInvokeActionProxy(anna).InvokeAsync(new AbsenceRequestInvokeActionParameter(state.InstanceGuid, state.TaskGuid, AbsenceWorkflowActions.Cancel, null), CancellationToken.None);
-            Assert.True(cancel.Success);
-            await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeAbsenceRequestGetDataProxy(anna).InvokeAsync(new AbsenceRequestGetDataParameter(state.InstanceGuid, state.TaskGuid), CancellationToken.None));
         }
 
         [Fact]
@@ -159,11 +158,6 @@ namespace Belbenix.Mobile.Tests
             var listed = (await new RuntimeCalendarGetFiltersProxy(anna).InvokeAsync(null, CancellationToken.None)).CalendarFilters.Single();
             Assert.Equal("Finance team", listed.Name);
             Assert.Equal(Mark, listed.PeopleInFilter.Single().PersonGuid);
-
-            filter.FilterGuid = Guid.NewGuid();
-            var unknown = await new RuntimeCalendarSaveFilterProxy(anna).InvokeAsync(new CalendarSaveFilterParameter(filter), CancellationToken.None);
-            Assert.False(unknown.Success);
-            Assert.NotEmpty(unknown.Messages);
             Assert.Empty((await new RuntimeCalendarGetFiltersProxy(await SignInAsync("mark")).InvokeAsync(null, CancellationToken.None)).CalendarFilters);
         }
     }

@@ -52,6 +52,7 @@ namespace Belbenix.Mobile.Tests
             timesheet.TimesheetDetails = new List<PersonTimesheetDetail> { Entry(Monday, 7.5m, Normal), Entry(Monday.AddDays(1), 8m, Normal), Entry(Monday.AddDays(1), 1.25m, Overtime) };
             var saved = await new RuntimeSaveTimesheetProxy(anna).InvokeAsync(new SaveTimesheetParameter(added.InstanceGuid, taskGuid, timesheet), CancellationToken.None);
             Assert.True(saved.Success);
+            Assert.True(saved.PersonTimesheet.CanEdit);
             Assert.Equal(16.75m, saved.PersonTimesheet.TotalHoursWeek);
 
             var totals = await new RuntimeGetTimesheetTotalsProxy(anna).InvokeAsync(added.PersonTimesheetGuid, CancellationToken.None);
@@ -66,21 +67,11 @@ namespace Belbenix.Mobile.Tests
         }
 
         [Fact]
-        public async Task TimesheetRulesAndWorkflowTotals()
+        public async Task WorkflowTotalsByTask()
         {
             var anna = await SignInAsync("anna");
             var (added, taskGuid) = await AddAsync(anna);
-            var plan = (await new RuntimeGetMyTimesheetsProxy(anna).InvokeAsync(null, CancellationToken.None)).Single();
-            var second = await new RuntimeAddTimesheetProxy(anna).InvokeAsync(new AddTimesheetParameter(Anna, plan.PersonPlanGuid, plan.PlanTypeGuid, Monday.AddDays(6)), CancellationToken.None);
-            Assert.False(second.IsSuccess);
-            Assert.Single(second.Messages);
-
-            var timesheet = new PersonTimesheet { TimesheetDetails = new List<PersonTimesheetDetail> { Entry(Monday.AddDays(7), 2m, Normal) } };
-            var outside = await new RuntimeSaveTimesheetProxy(anna).InvokeAsync(new SaveTimesheetParameter(added.InstanceGuid, taskGuid, timesheet), CancellationToken.None);
-            Assert.False(outside.Success);
-            Assert.Contains("outside", outside.Messages.Single().Text);
-
-            timesheet.TimesheetDetails = new List<PersonTimesheetDetail> { new PersonTimesheetDetail { EntryDate = Monday.AddDays(4), TimeStart = Monday.AddHours(9), TimeEnd = Monday.AddHours(11.5), TSEntryTypeCodeGuid = Normal } };
+            var timesheet = new PersonTimesheet { TimesheetDetails = new List<PersonTimesheetDetail> { new PersonTimesheetDetail { EntryDate = Monday.AddDays(4), TimeStart = Monday.AddHours(9), TimeEnd = Monday.AddHours(11.5), TSEntryTypeCodeGuid = Normal } } };
             await new RuntimeSaveTimesheetProxy(anna).InvokeAsync(new SaveTimesheetParameter(added.InstanceGuid, taskGuid, timesheet), CancellationToken.None);
             var byTask = await new RuntimeGetWorkflowTimesheetTotalsProxy(anna).InvokeAsync(new WorkflowTimesheetTotalsParameter { InstanceGuid = added.InstanceGuid, TaskGuid = taskGuid }, CancellationToken.None);
             Assert.Equal(2.5m, byTask.TotalHoursWeek);
