@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Net.Http;
@@ -52,7 +51,7 @@ namespace Belbenix.Mobile.WebService
         /// </summary>
         public static async Task<WebServiceError> GetErrorAsync(HttpResponseMessage response)
         {
-            var text = response.Content == null ? null : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+            var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
             try
             {
                 var json = string.IsNullOrEmpty(text) ? null : JToken.Parse(text) as JObject;

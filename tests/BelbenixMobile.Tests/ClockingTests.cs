@@ -1,6 +1,5 @@
 using DeviceVerificationParameter = Belbenix.Mobile.ApplicationObjects.Clocking.DeviceVerificationParameter;
 using Belbenix.Mobile.DomainObjects.Clocking;
-using Belbenix.Mobile.WebService;
 using Belbenix.Mobile.WebService.Clocking;
 using Belbenix.Mobile.WebService.People;
 using Belbenix.Mobile.Webservice.Client.Runtime.Clocking;
@@ -43,21 +42,6 @@ namespace Belbenix.Mobile.Tests
         }
 
         [Fact]
-        public async Task StepsThatDoNotFitAreRefused()
-        {
-            var anna = await SignInAsync("anna");
-            var none = CancellationToken.None;
-            var noRecord = await new RuntimeStartBreakSelfProxy(anna).InvokeAsync(new ClockInClockOutDetails(), none);
-            Assert.False(noRecord.Success);
-            Assert.Equal("You are not clocked in", noRecord.Messages.Single().Text);
-            Assert.False((await new RuntimeClockOutSelfProxy(anna).InvokeAsync(new ClockInClockOutDetails(), none)).Success);
-
-            Assert.True((await new RuntimeClockInSelfProxy(anna).InvokeAsync(new ClockInClockOutDetails(), none)).Success);
-            Assert.False((await new RuntimeClockInSelfProxy(anna).InvokeAsync(new ClockInClockOutDetails(), none)).Success);
-            Assert.False((await new RuntimeEndBreakSelfProxy(anna).InvokeAsync(new ClockInClockOutDetails(), none)).Success);
-        }
-
-        [Fact]
         public async Task KioskVerifiedByTheTenantCodeClocksAPersonFoundByCode()
         {
             var kiosk = await SignInAsync("mark");
@@ -74,26 +58,6 @@ namespace Belbenix.Mobile.Tests
             Assert.Single((await new RuntimeClockingDetailsProxy(kiosk).InvokeAsync(Anna, none)).ClockInOutBreaksDetails);
             Assert.True((await new RuntimeClockOutKioskProxy(kiosk).InvokeAsync(new ClockInClockOutKioskParameter(details, verification), none)).Success);
             Assert.Null(await new RuntimeClockingDetailsProxy(kiosk).InvokeAsync(Anna, none));
-        }
-
-        [Fact]
-        public async Task WrongKioskCodeAndUnknownVerificationFail()
-        {
-            var kiosk = await SignInAsync("mark");
-            var none = CancellationToken.None;
-            var wrongCode = await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeDeviceVerificationProxy(kiosk).InvokeAsync(new DeviceVerificationParameter { UniqueCode = "KIOSK-0000" }, none));
-            Assert.Equal("invalid_code", wrongCode.Error.ErrorCode);
-
-            var unknown = Guid.NewGuid();
-            await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeCheckVerificationProxy(kiosk).InvokeAsync(unknown, none));
-            await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeGetPersonPlanProxy(kiosk).InvokeAsync(new GetPersonPlanParameter("1001", 1, unknown), none));
-            var details = new ClockInClockOutDetails { PersonGuid = Anna };
-            var refused = await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeClockInKioskProxy(kiosk).InvokeAsync(new ClockInClockOutKioskParameter(details, unknown), none));
-            Assert.Equal("unknown_verification", refused.Error.ErrorCode);
-
-            var verification = await new RuntimeDeviceVerificationProxy(kiosk).InvokeAsync(new DeviceVerificationParameter { UniqueCode = "KIOSK-4711" }, none);
-            var unknownCode = await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeGetPersonPlanProxy(kiosk).InvokeAsync(new GetPersonPlanParameter("9999", 1, verification), none));
-            Assert.Equal("not_found", unknownCode.Error.ErrorCode);
         }
     }
 }

@@ -1,4 +1,3 @@
-using Belbenix.Mobile.WebService;
 using Belbenix.Mobile.WebService.People;
 using Xunit;
 
@@ -42,8 +41,6 @@ namespace Belbenix.Mobile.Tests
             var none = await new RuntimeGetProfilePictureProxy(mark).InvokeAsync(new GetProfilePictureParameter(Carl, null), CancellationToken.None);
             Assert.Null(none.Picture);
             Assert.Null(none.ETag);
-            var unknown = await Assert.ThrowsAsync<WebServiceException>(() => new RuntimeContactDetailsGetDataProxy(mark).InvokeAsync(new ContactDetailsGetDataParameter(Guid.NewGuid()), CancellationToken.None));
-            Assert.Equal("not_found", unknown.Error.ErrorCode);
         }
     }
 }

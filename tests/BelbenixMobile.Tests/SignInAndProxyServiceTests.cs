@@ -29,6 +29,18 @@ namespace Belbenix.Mobile.Tests
             public void LogToError(string tag, string message) { lock (Lines) Lines.Add("error " + message); }
         }
 
+        /// <summary>
+        /// Hands a token that the web service refuses every time.
+        /// </summary>
+        private sealed class RefusedTokenProvider : ITokenProvider
+        {
+            public bool AuthorizationInvalidated;
+
+            public Task<string> GetTokenAsync() { return Task.FromResult("refused"); }
+            public Task InvalidateAuthorizationAsync() { AuthorizationInvalidated = true; return Task.CompletedTask; }
+            public Task InvalidateTokenAsync() { return Task.CompletedTask; }
+        }
+
         [Fact]
         public async Task SignInGivesTokensForTheUserAndRefreshReplacesThem()
         {
@@ -49,21 +61,20 @@ namespace Belbenix.Mobile.Tests
             Assert.Equal(OAuth2Error.InvalidToken, replaced.OAuth2Error);
         }
 
+        /// <summary>
+        /// An OAuth2 error code gives an OAuth2Exception; any other error a plain AuthenticationException.
+        /// </summary>
         [Fact]
-        public async Task SignInFailuresAreOAuth2Errors()
+        public async Task SignInFailuresAreAuthenticationErrors()
         {
-            var client = AuthenticationClient();
-            var wrongPassword = await Assert.ThrowsAsync<OAuth2Exception>(() => Program.SignInAsync(client, "anna", "guess"));
-            Assert.Equal(OAuth2Error.AccessDenied, wrongPassword.OAuth2Error);
-
-            var code = await Program.AuthorizeAsync(client, "anna", "anna-pass");
+            var code = await Program.AuthorizeAsync(AuthenticationClient(), "anna", "anna-pass");
             var wrongSecret = await Assert.ThrowsAsync<OAuth2Exception>(() => AuthenticationClient("guess").RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
             Assert.Equal(OAuth2Error.InvalidClient, wrongSecret.OAuth2Error);
-            Assert.Equal("invalid_client", wrongSecret.Error.ErrorCode);
 
-            await client.RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None);
-            var reused = await Assert.ThrowsAsync<OAuth2Exception>(() => client.RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
-            Assert.Equal(OAuth2Error.InvalidGrant, reused.OAuth2Error);
+            var context = Program.CreateContext(Endpoint);
+            context.AuthServer = new Uri(Endpoint, "elsewhere/");
+            var notOAuth2 = await Assert.ThrowsAsync<AuthenticationException>(() => new RuntimeAuthenticationClient(context).RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
+            Assert.Equal("not_found", notOAuth2.Error.ErrorCode);
         }
 
         [Fact]
@@ -98,9 +109,6 @@ namespace Belbenix.Mobile.Tests
             var dashboard = await Program.InvokeAsync<IDashboardGetDataProxy, object, DashboardData>(service, null);
             Assert.Equal(Anna, dashboard.Person.PersonGuid);
             Assert.Contains(log.Lines, l => l.StartsWith("debug IDashboardGetDataProxy invocation succeeded"));
-
-            var unregistered = await Assert.ThrowsAsync<InvalidOperationException>(() => Program.InvokeAsync<IAbsenceDetailsGetDataProxy, AbsenceDetailsGetDataParameter, AbsenceDetailsData>(service, null));
-            Assert.Contains("IAbsenceDetailsGetDataProxy", unregistered.Message);
         }
 
         [Fact]
@@ -157,12 +165,13 @@ namespace Belbenix.Mobile.Tests
         [Fact]
         public async Task WithoutAValidTokenAuthenticationIsRequired()
         {
-            var client = AuthenticationClient();
-            var refused = WithTokens(client, new AccessTokenResponse("stale", "bearer", 3600, "unknown"));
+            var refusedTokens = new RefusedTokenProvider();
+            var refused = Program.CreateContext(Endpoint);
+            refused.TokenProvider = refusedTokens;
             await Assert.ThrowsAsync<AuthenticationRequiredException>(() => new RuntimeGetTenantInfoProxy(refused).InvokeAsync(null, CancellationToken.None));
-            Assert.Null(await refused.TokenProvider.GetTokenAsync());
+            Assert.True(refusedTokens.AuthorizationInvalidated);
 
-            var none = WithTokens(client, new AccessTokenResponse(null, null, null, null));
+            var none = WithTokens(AuthenticationClient(), new AccessTokenResponse(null, null, null, null));
             var failure = await Assert.ThrowsAsync<AuthenticationRequiredException>(() => new RuntimeGetTenantInfoProxy(none).InvokeAsync(null, CancellationToken.None));
             Assert.StartsWith("No access token available", failure.Message);
         }

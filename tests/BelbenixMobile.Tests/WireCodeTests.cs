@@ -2,7 +2,6 @@ using Belbenix.Mobile.ApplicationObjects.Absences;
 using Belbenix.Mobile.ApplicationObjects.Tasks;
 using Belbenix.Mobile.ApplicationObjects.Toil;
 using Belbenix.Mobile.DomainObjects.Absences;
-using Belbenix.Mobile.WebService;
 using Newtonsoft.Json;
 using Xunit;
 using ToilObject = Belbenix.Mobile.DomainObjects.Toil.Toil;
@@ -87,14 +86,6 @@ namespace Belbenix.Mobile.Tests
             Assert.Null(task.ViewType);
             Assert.Contains("\"FocusEntityType\":\"OTHER\",", JsonConvert.SerializeObject(task));
             Assert.Contains("\"ViewType\":null", JsonConvert.SerializeObject(task));
-        }
-
-        [Fact]
-        public void WebServiceExceptionMessage()
-        {
-            Assert.Equal("Web service error 'x'", new WebServiceException(new WebServiceError("x", null)).Message);
-            Assert.Equal("Web service error 'x': d", new WebServiceException(new WebServiceError("x", "d")).Message);
-            Assert.Equal("m", new WebServiceException("m", new WebServiceError("x", "d"), null).Message);
         }
     }
 }

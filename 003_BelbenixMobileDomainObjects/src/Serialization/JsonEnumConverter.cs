@@ -5,7 +5,7 @@ namespace Belbenix.Mobile.Serialization
 {
 	/// <summary>
 	/// Reads and writes an enum as its wire code: a JSON string read through FromJson and written
-	/// from ToJson. A nullable property of the enum type reads and writes JSON null as null.
+	/// from ToJson. A nullable property of the enum type reads JSON null as null.
 	/// </summary>
 	public abstract class JsonEnumConverter<T> : JsonConverter
 		where T : struct
@@ -19,17 +19,12 @@ namespace Belbenix.Mobile.Serialization
 		{
 			if (reader.TokenType == JsonToken.Null && objectType == typeof(T?))
 				return null;
-			if (reader.TokenType != JsonToken.String)
-				throw new JsonSerializationException(string.Format("Expected a {0} code, found {1}", typeof(T).Name, reader.TokenType));
 			return FromJson((string)reader.Value);
 		}
 
 		public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
 		{
-			if (value == null)
-				writer.WriteNull();
-			else
-				writer.WriteValue(ToJson((T)value));
+			writer.WriteValue(ToJson((T)value));
 		}
 
 		protected abstract T FromJson(string jsonValue);
