@@ -8,6 +8,7 @@ using Belbenix.Mobile.ApplicationObjects;
 using Belbenix.Mobile.ApplicationObjects.Absences;
 using Belbenix.Mobile.ApplicationObjects.Calendar;
 using Belbenix.Mobile.ApplicationObjects.Tasks;
+using Belbenix.Mobile.DomainObjects;
 using Belbenix.Mobile.DomainObjects.Absences;
 
 namespace Belbenix.WebService.StandIn
@@ -37,10 +38,10 @@ namespace Belbenix.WebService.StandIn
             });
             On("POST", "AbsenceRequest", (c, a) => CreateRequest(c, ParseGuid(c.Query("absenceGuid")), ParseGuid(c.Query("absencePlanGuid"))));
             On("GET", "AbsenceRequest/New/*/*/*", (c, a) => NewRequestData(c, ParseGuid(a[0]), RequestTask(c, a[1], a[2], false)));
-            On("GET", "AbsenceRequest/*/*", (c, a) => RequestData(c, RequestTask(c, a[0], a[1], true), null));
+            On("GET", "AbsenceRequest/*/*", (c, a) => RequestData(RequestTask(c, a[0], a[1], true), null));
             On("POST", "AbsenceRequest/*/*/Absence/*", (c, a) => SaveRequest(c, RequestTask(c, a[0], a[1], true), ParseGuid(a[2]), false));
             On("POST", "AbsenceRequest/*/*/Absence/*/Times", (c, a) => SaveRequest(c, RequestTask(c, a[0], a[1], true), ParseGuid(a[2]), true));
-            On("POST", "AbsenceRequest/*/*/Action/*", (c, a) => InvokeRequestAction(c, RequestTask(c, a[0], a[1], true), a[2]));
+            On("POST", "AbsenceRequest/*/*/Action/*", (c, a) => InvokeAction(c, RequestTask(c, a[0], a[1], true), a[2]));
             On("GET", "AbsenceDetails/*", (c, a) => Details(c, VisibleAbsence(c, ParseGuid(a[0]))));
             On("POST", "AbsenceDetails/*/Actions/*", (c, a) => InvokeDetailsAction(c, VisibleAbsence(c, ParseGuid(a[0])), a[1]));
             On("POST", "AbsenceDetails/*/DeleteRequest", (c, a) => RequestDeletion(c, VisibleAbsence(c, ParseGuid(a[0]))));
@@ -128,10 +129,10 @@ namespace Belbenix.WebService.StandIn
         private object NewRequestData(Call call, Guid absencePlanGuid, WorkflowTask task)
         {
             var plan = RequestablePlan(call, absencePlanGuid);
-            return RequestData(call, task, task == null ? NewAbsence(plan, Guid.NewGuid()) : null);
+            return RequestData(task, task == null ? NewAbsence(plan, Guid.NewGuid()) : null);
         }
 
-        private AbsenceRequestData RequestData(Call call, WorkflowTask task, Absence newAbsence, List<Belbenix.Mobile.DomainObjects.Message> messages = null)
+        private AbsenceRequestData RequestData(WorkflowTask task, Absence newAbsence, List<Message> messages = null)
         {
             var absence = newAbsence ?? _absences[task.SubjectGuid];
             var plan = PlanOf(absence.AbsencePlanGuid);
@@ -158,13 +159,13 @@ namespace Belbenix.WebService.StandIn
             var absence = _absences[task.SubjectGuid];
             var plan = PlanOf(absence.AbsencePlanGuid);
 
-            var messages = new List<Belbenix.Mobile.DomainObjects.Message>();
+            var messages = new List<Message>();
             if (times ? sent.EndTime < sent.StartTime : sent.EndDate < sent.StartDate)
                 messages.AddRange(Messages(times ? "The end time is before the start time" : "The end date is before the start date"));
             if (!times && plan.IsMandatoryReason && sent.ReasonGuid == null)
                 messages.AddRange(Messages("A reason is required for this absence plan"));
             if (messages.Count > 0)
-                return RequestData(call, task, null, messages);
+                return RequestData(task, null, messages);
 
             if (times)
             {
@@ -189,14 +190,14 @@ namespace Belbenix.WebService.StandIn
                 absence.TimeTaken = sent.TimeTaken ?? days * (plan.TimeUnit == TimeUnit.Hour ? plan.HoursInWorkingDay ?? 8 : 1);
             }
             absence.UpdateCount++;
-            return RequestData(call, task, null);
+            return RequestData(task, null);
         }
 
         /// <summary>
-        /// SUBMIT hands the request to the caller's manager and CANCEL drops it; APPROVE and
-        /// DECLINE decide it.
+        /// The action of either proxy: SUBMIT hands the request to the caller's manager and CANCEL
+        /// drops it; APPROVE and DECLINE decide it.
         /// </summary>
-        private GenericResult InvokeRequestAction(Call call, WorkflowTask task, string actionCode)
+        private GenericResult InvokeAction(Call call, WorkflowTask task, string actionCode)
         {
             if (!task.Actions.Contains(actionCode))
                 return new GenericResult(false, Messages(string.Format("This task does not offer the action '{0}'", actionCode)));
@@ -250,18 +251,6 @@ namespace Belbenix.WebService.StandIn
             return absence;
         }
 
-        /// <summary>
-        /// The caller's open task for the absence or timesheet that the x-cez-wf header names, or null.
-        /// </summary>
-        private WorkflowTask HeaderTask(Call call, Guid subjectGuid)
-        {
-            var guids = (call.Header("x-cez-wf") ?? "").Split('/');
-            if (guids.Length != 2)
-                return null;
-            var task = TaskOf(call, ParseGuid(guids[0]), ParseGuid(guids[1]));
-            return task != null && task.SubjectGuid == subjectGuid ? task : null;
-        }
-
         private AbsenceDetailsData Details(Call call, Absence absence)
         {
             var task = HeaderTask(call, absence.AbsenceGuid);
@@ -282,23 +271,14 @@ namespace Belbenix.WebService.StandIn
         }
 
         /// <summary>
-        /// The action of the caller's task that the x-cez-wf header names; SUBMIT and CANCEL
-        /// act as on the request.
+        /// The action of the caller's task that the x-cez-wf header names.
         /// </summary>
         private object InvokeDetailsAction(Call call, Absence absence, string actionCode)
         {
             var task = HeaderTask(call, absence.AbsenceGuid);
-            string refusal = null;
-            if (task == null)
-                refusal = "You have no open task for this absence";
-            else if (!task.Actions.Contains(actionCode))
-                refusal = string.Format("This task does not offer the action '{0}'", actionCode);
-            if (refusal != null)
-                return new AbsenceDetailsInvokeActionResult { ActionResult = new GenericResult(false, Messages(refusal)), Data = Details(call, absence) };
-
-            var result = actionCode == AbsenceWorkflowActions.Submit || actionCode == AbsenceWorkflowActions.Cancel
-                ? InvokeRequestAction(call, task, actionCode)
-                : Decide(call, task, absence, actionCode == AbsenceWorkflowActions.Approve);
+            var result = task == null
+                ? new GenericResult(false, Messages("You have no open task for this absence"))
+                : InvokeAction(call, task, actionCode);
             return new AbsenceDetailsInvokeActionResult { ActionResult = result, Data = Details(call, absence) };
         }
 

@@ -426,6 +426,18 @@ namespace Belbenix.WebService.StandIn
             return null;
         }
 
+        /// <summary>
+        /// The caller's open task for the absence or timesheet that the x-cez-wf header names, or null.
+        /// </summary>
+        private WorkflowTask HeaderTask(Call call, Guid subjectGuid)
+        {
+            var guids = (call.Header("x-cez-wf") ?? "").Split('/');
+            if (guids.Length != 2)
+                return null;
+            var task = TaskOf(call, ParseGuid(guids[0]), ParseGuid(guids[1]));
+            return task != null && task.SubjectGuid == subjectGuid ? task : null;
+        }
+
         private object Dashboard(Call call)
         {
             var tasks = _tasks.Values.Where(t => t.Assignee == call.Person.Guid).Select(t => t.Info).ToList();
