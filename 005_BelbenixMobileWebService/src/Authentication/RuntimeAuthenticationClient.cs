@@ -74,9 +74,9 @@ namespace Belbenix.Mobile.WebService.Authentication
 				relativeUri.Append(Uri.EscapeDataString(csrfToken));
 			}
 
-			// The relative path is resolved against _context.Endpoint, so how it joins depends on
-			// whether that base URI ends with '/'.
-			return new Uri(_context.Endpoint, relativeUri.ToString());
+			// The relative path is resolved against _context.AuthServer, as the token calls are, so
+			// how it joins depends on whether that base URI ends with '/'.
+			return new Uri(_context.AuthServer, relativeUri.ToString());
 		}
 
 		public async Task<AccessTokenInfo> GetTokenInfoAsync(string accessToken, CancellationToken cancellationToken)
