@@ -73,8 +73,9 @@ namespace Belbenix.Mobile.Tests
 
             var context = Program.CreateContext(Endpoint);
             context.AuthServer = new Uri(Endpoint, "elsewhere/");
-            Assert.Equal("/elsewhere/OAuth/Authorize", new RuntimeAuthenticationClient(context).GetAuthorizationUri(null, null, null, null).AbsolutePath);
-            var notOAuth2 = await Assert.ThrowsAsync<AuthenticationException>(() => new RuntimeAuthenticationClient(context).RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
+            var elsewhere = new RuntimeAuthenticationClient(context);
+            Assert.Equal("/elsewhere/OAuth/Authorize", elsewhere.GetAuthorizationUri(null, null, null, null).AbsolutePath);
+            var notOAuth2 = await Assert.ThrowsAsync<AuthenticationException>(() => elsewhere.RequestAccessTokenAsync(code, Program.RedirectEndpoint, CancellationToken.None));
             Assert.Equal("not_found", notOAuth2.Error.ErrorCode);
         }
 
