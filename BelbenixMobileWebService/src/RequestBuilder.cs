@@ -16,7 +16,7 @@ namespace Belbenix.Mobile.WebService
         /// Every resource is prefixed with "v11/", so "Dashboard" becomes "v11/Dashboard" relative
         /// to the endpoint.
         /// </summary>
-        private static readonly string VersionPath = "v" + 11 + "/";
+        private static readonly string VersionPath = "v" + ApiVersion.TargetApiVersion + "/";
         private const string WorkflowHeaderName = "x-cez-wf";
         private const string PromptResponsePrefix = "x-cez-prompt-";
 
