@@ -120,25 +120,24 @@ namespace Belbenix.Mobile.WebService.Authentication
 		/// </summary>
 		private HttpClient CreateHttpClient()
 		{
-			var httpClient = new HttpClient
+			return new HttpClient
 			{
 				BaseAddress = _context.AuthServer,
 				Timeout = _context.Timeout == 0 ? TimeSpan.FromSeconds(30) : TimeSpan.FromMilliseconds(_context.Timeout)
 			};
-			return httpClient;
 		}
 
 		/// <summary>
-		/// Throws an OAuth2Exception when the error code is a known OAuth2 error, and otherwise an
-		/// AuthenticationException.
+		/// Returns an OAuth2Exception when the error code is a known OAuth2 error, and otherwise an
+		/// AuthenticationException, for the caller to throw.
 		/// </summary>
 		private Exception GetExceptionForError(WebServiceError error)
 		{
 			OAuth2Error oAuth2Error;
 			if (WebServiceUtilities.TryParseOAuth2Error(error.ErrorCode, out oAuth2Error))
-				throw new OAuth2Exception(error, oAuth2Error);
+				return new OAuth2Exception(error, oAuth2Error);
 
-			throw new AuthenticationException(error);
+			return new AuthenticationException(error);
 		}
 
 		/// <summary>
