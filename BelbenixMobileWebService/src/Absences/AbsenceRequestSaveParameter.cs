@@ -14,7 +14,7 @@ namespace Belbenix.Mobile.WebService.Absences
         /// <summary>
         /// The absence and the prompt dictionary are stored by reference, not copied.
         /// </summary>
-        private readonly Absence _Absence;
+        private readonly Absence _absence;
         private readonly Guid _instanceGuid;
         private readonly IDictionary<string, string> _promptResponses;
         private readonly Guid _subjectGuid;
@@ -31,7 +31,7 @@ namespace Belbenix.Mobile.WebService.Absences
         public AbsenceRequestSaveParameter(Absence absence, Guid instanceGuid, Guid taskGuid, Guid subjectGuid,
                                         IDictionary<string, string> promptResponses)
         {
-            _Absence = absence;
+            _absence = absence;
             _instanceGuid = instanceGuid;
             _taskGuid = taskGuid;
             _subjectGuid = subjectGuid;
@@ -45,7 +45,7 @@ namespace Belbenix.Mobile.WebService.Absences
         [DataMember]
         public Absence Absence
         {
-            get { return _Absence; }
+            get { return _absence; }
         }
 
         /// <summary>

@@ -63,8 +63,7 @@ namespace Belbenix.Mobile.WebService.People
 				result.ETag = eTag.ToString();
 			if (response.Content != null)
 			{
-				var content = await response.Content.ReadAsByteArrayAsync();
-				result.Picture = content;
+				result.Picture = await response.Content.ReadAsByteArrayAsync();
 			}
 
 			return result;
