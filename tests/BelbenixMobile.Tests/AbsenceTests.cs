@@ -9,7 +9,7 @@ using Xunit;
 namespace Belbenix.Mobile.Tests
 {
     /// <summary>
-    /// Jobs 6 to 9: absence requests, details and approval, the overview and the calendar.
+    /// Absence requests, details and approval, the overview and the calendar.
     /// </summary>
     public class AbsenceTests : ServiceTest
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Belbenix.Mobile.Tests
 {
     /// <summary>
-    /// Jobs 10 and 11: self-service clocking and the kiosk.
+    /// Self-service clocking and the kiosk.
     /// </summary>
     public class ClockingTests : ServiceTest
     {

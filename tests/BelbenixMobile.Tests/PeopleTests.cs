@@ -4,7 +4,7 @@ using Xunit;
 namespace Belbenix.Mobile.Tests
 {
     /// <summary>
-    /// Job 14: contact search, contact details and the profile picture.
+    /// Contact search, contact details and the profile picture.
     /// </summary>
     public class PeopleTests : ServiceTest
     {

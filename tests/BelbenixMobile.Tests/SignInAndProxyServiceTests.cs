@@ -16,7 +16,7 @@ using Xunit;
 namespace Belbenix.Mobile.Tests
 {
     /// <summary>
-    /// Jobs 1 to 5: sign-in, the proxy service, the authenticated call, dashboard and tenant.
+    /// Sign-in, the proxy service, the authenticated call, dashboard and tenant.
     /// </summary>
     public class SignInAndProxyServiceTests : ServiceTest
     {

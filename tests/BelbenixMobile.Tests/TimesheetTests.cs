@@ -8,7 +8,7 @@ using Xunit;
 namespace Belbenix.Mobile.Tests
 {
     /// <summary>
-    /// Jobs 12 and 13: timesheets, their totals and their activities.
+    /// Timesheets, their totals and their activities.
     /// </summary>
     public class TimesheetTests : ServiceTest
     {

@@ -10,7 +10,7 @@ using ToilStatus = Belbenix.Mobile.DomainObjects.Toil.ToilStatus;
 namespace Belbenix.Mobile.Tests
 {
     /// <summary>
-    /// Job 15: every enum is read and written as its wire code through the data classes.
+    /// Every enum is read and written as its wire code through the data classes.
     /// </summary>
     public class WireCodeTests
     {
