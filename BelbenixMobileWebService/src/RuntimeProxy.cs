@@ -70,15 +70,11 @@ namespace Belbenix.Mobile.WebService
             throw new WebServiceException(error);
         }
 
-        /// <summary>
-        /// A Timeout of 0 in the context means the 30 s default; any other value is in
-        /// milliseconds, as in RuntimeAuthenticationClient.
-        /// </summary>
         private async Task<TResult> InvokeAsync(TParameter parameter, CancellationToken cancellationToken, int retryCount)
         {
             using (var httpClient = new HttpClient())
             {
-                httpClient.Timeout = _context.Timeout == 0 ? TimeSpan.FromSeconds(30) : TimeSpan.FromMilliseconds(_context.Timeout);
+                httpClient.Timeout = WebServiceUtilities.GetTimeout(_context);
                 using (var request = await PrepareRequestAsync(parameter).ConfigureAwait(false))
                 using (var response = await httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false))
                 {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Net.Http;
@@ -62,6 +63,15 @@ namespace Belbenix.Mobile.WebService
             {
             }
             return new WebServiceError(((int)response.StatusCode).ToString(CultureInfo.InvariantCulture), response.ReasonPhrase);
+        }
+
+        /// <summary>
+        /// A Timeout of 0 in the context means the 30 s default; any other value is in
+        /// milliseconds, e.g. 5000 gives 5 s.
+        /// </summary>
+        internal static TimeSpan GetTimeout(WebServiceContext context)
+        {
+            return context.Timeout == 0 ? TimeSpan.FromSeconds(30) : TimeSpan.FromMilliseconds(context.Timeout);
         }
 
         public static bool TryParseOAuth2Error(string errorCode, out OAuth2Error oAuth2Error)

@@ -115,15 +115,14 @@ namespace Belbenix.Mobile.WebService.Authentication
 		}
 
 		/// <summary>
-		/// A new client for each call, disposed by the caller. A Timeout of 0 in the context means
-		/// the 30 s default; any other value is in milliseconds, e.g. 5000 gives 5 s.
+		/// A new client for each call, disposed by the caller, with the context's timeout.
 		/// </summary>
 		private HttpClient CreateHttpClient()
 		{
 			return new HttpClient
 			{
 				BaseAddress = _context.AuthServer,
-				Timeout = _context.Timeout == 0 ? TimeSpan.FromSeconds(30) : TimeSpan.FromMilliseconds(_context.Timeout)
+				Timeout = WebServiceUtilities.GetTimeout(_context)
 			};
 		}
 
